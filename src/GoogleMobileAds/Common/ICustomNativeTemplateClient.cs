@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+
+namespace GoogleMobileAds.Common
+{
+    /// <summary>
+    /// Reads a loaded custom native template ad's assets by name and reports clicks and
+    /// impressions.
+    /// </summary>
+    public interface ICustomNativeTemplateClient
+    {
+        string GetTemplateId();
+
+        byte[] GetImageByteArray(string key);
+
+        List<string> GetAvailableAssetNames();
+
+        string GetText(string key);
+
+        void PerformClick(string assetName);
+
+        void RecordImpression();
+    }
+}
