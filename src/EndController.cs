@@ -76,9 +76,12 @@ public class EndController : MonoBehaviour
                     stageCleared = 2;
                 }
                 break;
-            // Stage 3 shows its picture but never changes stageCleared.
             case 3:
                 endSceneSprite.sprite = Resources.Load<Sprite>("ETC/ENDSCENE3");
+                if (stageCleared == 2)
+                {
+                    stageCleared = 3;
+                }
                 break;
             // Any other saved stage, including 0, falls back to the first ending picture.
             default:

@@ -3445,7 +3445,7 @@ public class GameController : MonoBehaviour
             else
             {
                 // Both number drawers must be open before hint 3 for the dot drawer is given.
-                if (drawer1Lock && drawer2Lock)
+                if (drawer1Lock || drawer2Lock)
                 {
                     tipsNum = 2;
                 }

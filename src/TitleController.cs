@@ -145,6 +145,14 @@ public class TitleController : MonoBehaviour
 
     public void SetDisplay()
     {
+        if (japanMode)
+        {
+            startSprite.sprite = Resources.Load<Sprite>("ETC/START_J");
+        }
+        else
+        {
+            startSprite.sprite = Resources.Load<Sprite>("ETC/START");
+        }
     }
 
     public void CheckAction()
