@@ -55,7 +55,7 @@ namespace UnityEngine
 
         public static GameObject Find(string name)
         {
-            return PlayerLoop.objects.FirstOrDefault(o => o.activeSelf && o.name == name);
+            return PlayerLoop.Objects.FirstOrDefault(o => o.name == name);
         }
 
         public void SetActive(bool value)

@@ -54,7 +54,7 @@ namespace UnityEngine
             requested = sceneName;
         }
 
-        public static void Frame()
+        static void Frame()
         {
             now += Time.deltaTime;
             Call("Update");
