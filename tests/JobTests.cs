@@ -164,6 +164,12 @@ public class JobTests
         Assert.Equal("Tips", Loaded);
         Assert.Equal("1", Saved("TIPSNUM"));
         Assert.Equal("BLANK", Saved("SCENE"));
+
+        // Wall broken, drawer 1 open, drawer 2 still locked: the hint is still the number drawers'.
+        Stage1("FLAG0=True", "FLAG3=False");
+        Do("tap 500 540", "tap 360 700", "click leftButton", "wait 1", "tap 360 640");
+        Assert.Equal("2", Saved("TIPSNUM"));
+        Assert.Contains("TIPS = TIPS1/TIPS2", Shown);
     }
 
     [Fact]

@@ -68,7 +68,6 @@ public class RuleTests
 
     [Theory]
     [InlineData(1, "FLAG0=False")]
-    [InlineData(2, "FLAG3=False")]
     [InlineData(2, "FLAG4=False")]
     [InlineData(3, "FLAG3=False", "FLAG4=False")]
     [InlineData(10, "FLAG3=False", "FLAG4=False", "FLAG5=False")]
