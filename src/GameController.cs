@@ -594,15 +594,15 @@ public class GameController : MonoBehaviour
             // Leaving a close-up also retires items whose use is over. After the ladder exists and
             // the barrel is open, the hammer is disposed. After the plant has been watered and the
             // box opened, the cup is disposed. Only one of the two runs per tap. The status check
-            // against 8 keeps each from repeating.
-            if (GetItemStatus("LADDER") != 0 && barrelOpen && GetItemStatus("HAMMER") != 8)
+            // against DISPOSED keeps each from repeating.
+            if (GetItemStatus("LADDER") != ORIGIN && barrelOpen && GetItemStatus("HAMMER") != DISPOSED)
             {
-                SetItemStatus("HAMMER", 8, true);
+                SetItemStatus("HAMMER", DISPOSED, true);
                 SaveData();
             }
-            else if (treeGrow >= 2 && !boxLock && GetItemStatus("CUP") != 8)
+            else if (treeGrow >= 2 && !boxLock && GetItemStatus("CUP") != DISPOSED)
             {
-                SetItemStatus("CUP", 8, true);
+                SetItemStatus("CUP", DISPOSED, true);
                 SaveData();
             }
         }
@@ -758,11 +758,11 @@ public class GameController : MonoBehaviour
                 if (wallBroken)
                 {
                     baseStr = "1E_FRAME";
-                    if (GetItemStatus("PILLARS") == 0)
+                    if (GetItemStatus("PILLARS") == ORIGIN)
                     {
                         ol1Str = "1E_FALLENPILLAR";
                     }
-                    if (redkeyGimmick && GetItemStatus("REDKEY") == 0)
+                    if (redkeyGimmick && GetItemStatus("REDKEY") == ORIGIN)
                     {
                         baseStr = "1E_KEY5";
                     }
@@ -779,7 +779,7 @@ public class GameController : MonoBehaviour
             {
                 if (wallBroken)
                 {
-                    if (GetItemStatus("PILLARS") == 0)
+                    if (GetItemStatus("PILLARS") == ORIGIN)
                     {
                         baseStr = "1S_FALLENPILLAR";
                     }
@@ -823,15 +823,15 @@ public class GameController : MonoBehaviour
                 {
                     baseStr = "1W_FRAME";
 
-                    if (GetItemStatus("SEED") == 0)
+                    if (GetItemStatus("SEED") == ORIGIN)
                     {
                         ol1Str = "1W_FRAME_SEED";
                     }
-                    if (GetItemStatus("PILLARS") == 0)
+                    if (GetItemStatus("PILLARS") == ORIGIN)
                     {
                         ol2Str = "1W_FALLENPILLAR";
                     }
-                    if (keyGimmick && GetItemStatus("ORANGEKEY") == 0)
+                    if (keyGimmick && GetItemStatus("ORANGEKEY") == ORIGIN)
                     {
                         baseStr = "1W_KEY5";
                     }
@@ -859,7 +859,7 @@ public class GameController : MonoBehaviour
             }
             else if (directionName == "2E")
             {
-                if (GetItemStatus("LADDER") == 8)
+                if (GetItemStatus("LADDER") == DISPOSED)
                 {
                     baseStr = "2E_LADDER";
                 }
@@ -869,7 +869,7 @@ public class GameController : MonoBehaviour
                     {
                         if (chairBroken)
                         {
-                            if (GetItemStatus("WOODS") == 0)
+                            if (GetItemStatus("WOODS") == ORIGIN)
                             {
                                 baseStr = "2E_BROKENCHAIR";
                             }
@@ -893,7 +893,7 @@ public class GameController : MonoBehaviour
 
                         if (chairBroken)
                         {
-                            if (GetItemStatus("WOODS") == 0)
+                            if (GetItemStatus("WOODS") == ORIGIN)
                             {
                                 baseStr = "2S_BROKENCHAIR";
                             }
@@ -907,11 +907,11 @@ public class GameController : MonoBehaviour
                             baseStr = "2S_CHAIR";
                         }
 
-                        if (GetItemStatus("CAMERA") == 0)
+                        if (GetItemStatus("CAMERA") == ORIGIN)
                         {
                             ol1Str = "2S_CAMERA";
                         }
-                        if (GetItemStatus("PILLARS") == 0)
+                        if (GetItemStatus("PILLARS") == ORIGIN)
                         {
                             ol2Str = "2S_FALLENPILLAR";
                         }
@@ -934,12 +934,12 @@ public class GameController : MonoBehaviour
             }
             else if (directionName == "2W")
             {
-                if (GetItemStatus("CIR") == 8) ol2Str = "2W_CIR";
-                if (GetItemStatus("SQU") == 8) ol3Str = "2W_SQU";
-                if (GetItemStatus("TRI") == 8) ol4Str = "2W_TRI";
+                if (GetItemStatus("CIR") == DISPOSED) ol2Str = "2W_CIR";
+                if (GetItemStatus("SQU") == DISPOSED) ol3Str = "2W_SQU";
+                if (GetItemStatus("TRI") == DISPOSED) ol4Str = "2W_TRI";
                 if (fallingCup)
                 {
-                    if (GetItemStatus("CUP") == 0)
+                    if (GetItemStatus("CUP") == ORIGIN)
                     {
                         baseStr = "2W_FALLINGCUP";
                     }
@@ -996,7 +996,7 @@ public class GameController : MonoBehaviour
 
             if (sceneName == "UPPERTREE")
             {
-                if (GetItemStatus("LADDER") == 8)
+                if (GetItemStatus("LADDER") == DISPOSED)
                 {
                     baseStr = "UPPERTREE_LADDER";
                 }
@@ -1004,7 +1004,7 @@ public class GameController : MonoBehaviour
 
             if (sceneName == "CAMERAFLOOR")
             {
-                if (GetItemStatus("CAMERA") == 0)
+                if (GetItemStatus("CAMERA") == ORIGIN)
                 {
                     baseStr = "CAMERAFLOOR_CAMERA";
                 }
@@ -1014,7 +1014,7 @@ public class GameController : MonoBehaviour
             {
                 if (chairBroken)
                 {
-                    if (GetItemStatus("WOODS") == 0)
+                    if (GetItemStatus("WOODS") == ORIGIN)
                     {
                         baseStr = "CHAIR_BROKEN";
                     }
@@ -1033,7 +1033,7 @@ public class GameController : MonoBehaviour
             {
                 if (sceneLook)
                 {
-                    if (GetItemStatus("NAIL") == 0)
+                    if (GetItemStatus("NAIL") == ORIGIN)
                     {
                         baseStr = "BROWNBOX_OPEN_NAIL";
                     }
@@ -1044,9 +1044,9 @@ public class GameController : MonoBehaviour
                 }
                 else
                 {
-                    if (GetItemStatus("CIR") == 8) ol1Str = "BROWNBOX_CIR";
-                    if (GetItemStatus("TRI") == 8) ol2Str = "BROWNBOX_TRI";
-                    if (GetItemStatus("SQU") == 8) ol3Str = "BROWNBOX_SQU";
+                    if (GetItemStatus("CIR") == DISPOSED) ol1Str = "BROWNBOX_CIR";
+                    if (GetItemStatus("TRI") == DISPOSED) ol2Str = "BROWNBOX_TRI";
+                    if (GetItemStatus("SQU") == DISPOSED) ol3Str = "BROWNBOX_SQU";
                 }
             }
 
@@ -1054,7 +1054,7 @@ public class GameController : MonoBehaviour
             {
                 if (fallingCup)
                 {
-                    if (GetItemStatus("CUP") == 0)
+                    if (GetItemStatus("CUP") == ORIGIN)
                     {
                         baseStr = "DESK_FALLINGCUP";
                     }
@@ -1062,7 +1062,7 @@ public class GameController : MonoBehaviour
                     {
                         baseStr = "DESK_WATER";
                     }
-                    if (GetItemStatus("CIR") == 0) ol1Str = "DESK_CIR";
+                    if (GetItemStatus("CIR") == ORIGIN) ol1Str = "DESK_CIR";
                 }
             }
 
@@ -1087,7 +1087,7 @@ public class GameController : MonoBehaviour
                         break;
                     case 3:
                     case 4:
-                        if (GetItemStatus("TRI") == 0)
+                        if (GetItemStatus("TRI") == ORIGIN)
                         {
                             baseStr = "POT_LEAF_TRI";
                         }
@@ -1116,22 +1116,22 @@ public class GameController : MonoBehaviour
 
             if (sceneName == "REDKEYFLOOR")
             {
-                if (GetItemStatus("REDKEY") == 0) baseStr = "REDKEYFLOOR_KEY";
+                if (GetItemStatus("REDKEY") == ORIGIN) baseStr = "REDKEYFLOOR_KEY";
             }
             if (sceneName == "KEYFLOOR")
             {
-                if (GetItemStatus("ORANGEKEY") == 0) baseStr = "KEYFLOOR_KEY";
+                if (GetItemStatus("ORANGEKEY") == ORIGIN) baseStr = "KEYFLOOR_KEY";
             }
 
             if (sceneName == "FLOOR")
             {
-                if (GetItemStatus("SEED") == 0) baseStr = "FLOOR_SEED";
+                if (GetItemStatus("SEED") == ORIGIN) baseStr = "FLOOR_SEED";
             }
 
             if (sceneName == "DRAWEROPEN1")
             {
                 baseStr = "DRAWEROPEN";
-                if (GetItemStatus("SQU") == 0)
+                if (GetItemStatus("SQU") == ORIGIN)
                 {
                     baseStr = "DRAWEROPEN_SQU";
                 }
@@ -1140,7 +1140,7 @@ public class GameController : MonoBehaviour
             if (sceneName == "DRAWEROPEN2")
             {
                 baseStr = "DRAWEROPEN";
-                if (GetItemStatus("STICK") == 0)
+                if (GetItemStatus("STICK") == ORIGIN)
                 {
                     baseStr = "DRAWEROPEN_STICK";
                 }
@@ -1148,7 +1148,7 @@ public class GameController : MonoBehaviour
             if (sceneName == "DRAWEROPEN3")
             {
                 baseStr = "DRAWEROPEN";
-                if (GetItemStatus("HEAD") == 0)
+                if (GetItemStatus("HEAD") == ORIGIN)
                 {
                     baseStr = "DRAWEROPEN_HEAD";
                 }
@@ -1314,8 +1314,8 @@ public class GameController : MonoBehaviour
                 // Both cases dispose both parts and give the hammer.
                 if (CheckTouchPos(allPos) && hotItemName == "HEAD")
                 {
-                    SetItemStatus("HEAD", 8, true);
-                    SetItemStatus("STICK", 8, true);
+                    SetItemStatus("HEAD", DISPOSED, true);
+                    SetItemStatus("STICK", DISPOSED, true);
                     GotItemProcedure("HAMMER", true);
                     return;
                 }
@@ -1324,8 +1324,8 @@ public class GameController : MonoBehaviour
             {
                 if (CheckTouchPos(allPos) && hotItemName == "STICK")
                 {
-                    SetItemStatus("HEAD", 8, true);
-                    SetItemStatus("STICK", 8, true);
+                    SetItemStatus("HEAD", DISPOSED, true);
+                    SetItemStatus("STICK", DISPOSED, true);
                     GotItemProcedure("HAMMER", true);
                     return;
                 }
@@ -1333,15 +1333,15 @@ public class GameController : MonoBehaviour
 
             if (currentItemName == "WOODS_PILLARS")
             {
-                // The ladder needs the hammer and the nail both owned (status 1), plus one of them
+                // The ladder needs the hammer and the nail both owned, plus one of them
                 // in hand while WOODS_PILLARS is being viewed.
-                if (CheckTouchPos(allPos) && GetItemStatus("HAMMER") == 1 && GetItemStatus("NAIL") == 1)
+                if (CheckTouchPos(allPos) && GetItemStatus("HAMMER") == OWNED && GetItemStatus("NAIL") == OWNED)
                 {
                     if (hotItemName == "HAMMER" || hotItemName == "NAIL")
                     {
-                        SetItemStatus("HAMMER", 8, true);
-                        SetItemStatus("NAIL", 8, true);
-                        SetItemStatus("WOODS_PILLARS", 8, true);
+                        SetItemStatus("HAMMER", DISPOSED, true);
+                        SetItemStatus("NAIL", DISPOSED, true);
+                        SetItemStatus("WOODS_PILLARS", DISPOSED, true);
                         hammerSound.Play();
                         GotItemProcedure("LADDER", false);
                         return;
@@ -1427,7 +1427,7 @@ public class GameController : MonoBehaviour
                 {
                     if (wallBroken)
                     {
-                        if (CheckTouchPos(redkeyPos) && redkeyGimmick && GetItemStatus("REDKEY") == 0)
+                        if (CheckTouchPos(redkeyPos) && redkeyGimmick && GetItemStatus("REDKEY") == ORIGIN)
                         {
                             sceneName = "REDKEYFLOOR";
                         }
@@ -1438,7 +1438,7 @@ public class GameController : MonoBehaviour
                                 StartCoroutine(MomentAnime("ROOM1/1E_FRAMEON_R", 0.3f));
                                 shelfOpenSound.Play();
 
-                                if (GetItemStatus("ORANGEKEY") == 8)
+                                if (GetItemStatus("ORANGEKEY") == DISPOSED)
                                 {
                                     // Second sequence, after the orange key is spent: only a count
                                     // of 2, left by the 1W orange frame, releases the red key
@@ -1466,7 +1466,7 @@ public class GameController : MonoBehaviour
                                 shelfOpenSound.Play();
                                 // With the orange key spent, the right frame on this wall plays no
                                 // part in the second sequence and resets the count.
-                                if (GetItemStatus("ORANGEKEY") == 8)
+                                if (GetItemStatus("ORANGEKEY") == DISPOSED)
                                 {
                                     gimmickTrigger = 0;
                                 }
@@ -1501,14 +1501,14 @@ public class GameController : MonoBehaviour
                 {
                     if (wallBroken)
                     {
-                        if (CheckTouchPos(fallenPillarPos) && GetItemStatus("PILLARS") == 0)
+                        if (CheckTouchPos(fallenPillarPos) && GetItemStatus("PILLARS") == ORIGIN)
                         {
                             // Picking up the second of the two wood parts merges both into
                             // WOODS_PILLARS. Whichever part is taken first is held alone.
-                            if (GetItemStatus("WOODS") == 1)
+                            if (GetItemStatus("WOODS") == OWNED)
                             {
-                                SetItemStatus("PILLARS", 8, true);
-                                SetItemStatus("WOODS", 8, true);
+                                SetItemStatus("PILLARS", DISPOSED, true);
+                                SetItemStatus("WOODS", DISPOSED, true);
                                 GotItemProcedure("WOODS_PILLARS", true);
                                 return;
                             }
@@ -1597,11 +1597,11 @@ public class GameController : MonoBehaviour
                 {
                     if (wallBroken)
                     {
-                        if (CheckTouchPos(floorPos) && GetItemStatus("SEED") == 0)
+                        if (CheckTouchPos(floorPos) && GetItemStatus("SEED") == ORIGIN)
                         {
                             sceneName = "FLOOR";
                         }
-                        else if (CheckTouchPos(orangekeyPos) && keyGimmick && GetItemStatus("ORANGEKEY") == 0)
+                        else if (CheckTouchPos(orangekeyPos) && keyGimmick && GetItemStatus("ORANGEKEY") == ORIGIN)
                         {
                             sceneName = "KEYFLOOR";
                         }
@@ -1612,7 +1612,7 @@ public class GameController : MonoBehaviour
                                 StartCoroutine(MomentAnime("ROOM1/1W_FRAMEON_P", 0.3f));
                                 shelfOpenSound.Play();
 
-                                if (GetItemStatus("ORANGEKEY") == 8)
+                                if (GetItemStatus("ORANGEKEY") == DISPOSED)
                                 {
                                     // The pink frame has no role in the second sequence, so once
                                     // the orange key is spent it always resets the count.
@@ -1633,10 +1633,10 @@ public class GameController : MonoBehaviour
                                 StartCoroutine(MomentAnime("ROOM1/1W_FRAMEON_O", 0.3f));
                                 shelfOpenSound.Play();
 
-                                // Once ORANGEKEY has status 8 (used on the door), the frames run a
+                                // Once ORANGEKEY is DISPOSED (used on the door), the frames run a
                                 // second, shorter sequence. 1W right sets 1 (and stays at 2 if
                                 // repeated), and 1E left at 2 drops the red key.
-                                if (GetItemStatus("ORANGEKEY") == 8)
+                                if (GetItemStatus("ORANGEKEY") == DISPOSED)
                                 {
                                     if (gimmickTrigger == 1 || gimmickTrigger == 2)
                                     {
@@ -1693,9 +1693,9 @@ public class GameController : MonoBehaviour
                             // over.
                             if (treeGrow >= 5)
                             {
-                                SetItemStatus("LADDER", 8, true);
-                                SetItemStatus("CUP", 8, true);
-                                SetItemStatus("CUPWATER", 8, true);
+                                SetItemStatus("LADDER", DISPOSED, true);
+                                SetItemStatus("CUP", DISPOSED, true);
+                                SetItemStatus("CUPWATER", DISPOSED, true);
                                 SaveData();
                                 sceneChangeSound.Play();
                                 SetScene();
@@ -1721,7 +1721,7 @@ public class GameController : MonoBehaviour
                         // With the ladder in place, looking up here sets frameGimmick, which the
                         // frame sequence needs before the orange key can drop. upperTreeGimmick is
                         // set on the first look either way.
-                        if (GetItemStatus("LADDER") == 8)
+                        if (GetItemStatus("LADDER") == DISPOSED)
                         {
                             if (!upperTreeGimmick)
                             {
@@ -1749,7 +1749,7 @@ public class GameController : MonoBehaviour
                     {
                         sceneName = "DESK";
                     }
-                    else if (CheckTouchPos(boxPos) && GetItemStatus("NAIL") == 0)
+                    else if (CheckTouchPos(boxPos) && GetItemStatus("NAIL") == ORIGIN)
                     {
                         sceneName = "BROWNBOX";
                     }
@@ -1771,7 +1771,7 @@ public class GameController : MonoBehaviour
                         SetScene();
                         return;
                     }
-                    else if (CheckTouchPos(cameraPos) && GetItemStatus("CAMERA") == 0)
+                    else if (CheckTouchPos(cameraPos) && GetItemStatus("CAMERA") == ORIGIN)
                     {
                         sceneName = "CAMERAFLOOR";
                     }
@@ -1785,11 +1785,11 @@ public class GameController : MonoBehaviour
                     {
                         if (CheckTouchPos(cirPos))
                         {
-                            // Holding the matching shape places it in the slot (status 8). Only
+                            // Holding the matching shape places it in the slot (DISPOSED). Only
                             // after that does tapping the slot count toward the sequence.
                             if (hotItemName == "CIR")
                             {
-                                SetItemStatus("CIR", 8, true);
+                                SetItemStatus("CIR", DISPOSED, true);
                                 dropSound.Play();
                                 SaveData();
                                 SetScene();
@@ -1797,7 +1797,7 @@ public class GameController : MonoBehaviour
                             }
                             else
                             {
-                                if (GetItemStatus("CIR") == 8)
+                                if (GetItemStatus("CIR") == DISPOSED)
                                 {
                                     // Any CIR tap outside the expected step drops the count to 0,
                                     // so a wrong shape restarts the whole sequence.
@@ -1823,7 +1823,7 @@ public class GameController : MonoBehaviour
                         {
                             if (hotItemName == "SQU")
                             {
-                                SetItemStatus("SQU", 8, true);
+                                SetItemStatus("SQU", DISPOSED, true);
                                 dropSound.Play();
                                 SaveData();
                                 SetScene();
@@ -1831,7 +1831,7 @@ public class GameController : MonoBehaviour
                             }
                             else
                             {
-                                if (GetItemStatus("SQU") == 8)
+                                if (GetItemStatus("SQU") == DISPOSED)
                                 {
                                     clickSound.Play();
                                     StartCoroutine(MomentAnime("CLOSEUP1/BROWNBOX_SQU_ON", 0.3f));
@@ -1857,7 +1857,7 @@ public class GameController : MonoBehaviour
                         {
                             if (hotItemName == "TRI")
                             {
-                                SetItemStatus("TRI", 8, true);
+                                SetItemStatus("TRI", DISPOSED, true);
                                 dropSound.Play();
                                 SaveData();
                                 SetScene();
@@ -1865,7 +1865,7 @@ public class GameController : MonoBehaviour
                             }
                             else
                             {
-                                if (GetItemStatus("TRI") == 8)
+                                if (GetItemStatus("TRI") == DISPOSED)
                                 {
                                     // TRI is only valid at steps 3 and 4. Anywhere else it resets
                                     // the count.
@@ -1892,7 +1892,7 @@ public class GameController : MonoBehaviour
                     {
                         if (sceneLook == true)
                         {
-                            if (GetItemStatus("NAIL") == 0)
+                            if (GetItemStatus("NAIL") == ORIGIN)
                             {
                                 GotItemProcedure("NAIL", true);
                                 return;
@@ -1915,16 +1915,16 @@ public class GameController : MonoBehaviour
                             {
                                 // Scooping water replaces the empty cup with the full one. Pouring
                                 // it back reverses this.
-                                SetItemStatus("CUP", 8, true);
+                                SetItemStatus("CUP", DISPOSED, true);
                                 GotItemProcedure("CUPWATER", true);
                                 return;
                             }
                             else if (hotItemName == "CUPWATER")
                             {
-                                // CUP is set to 1 (owned) rather than 0, so emptying the cup keeps
+                                // CUP is set to OWNED rather than ORIGIN, so emptying the cup keeps
                                 // it in the bar.
-                                SetItemStatus("CUPWATER", 8, true);
-                                SetItemStatus("CUP", 1, true);
+                                SetItemStatus("CUPWATER", DISPOSED, true);
+                                SetItemStatus("CUP", OWNED, true);
                                 waterSound.Play();
                                 SetScene();
                                 SaveData();
@@ -1948,7 +1948,7 @@ public class GameController : MonoBehaviour
                 {
                     if (CheckTouchPos(allPos))
                     {
-                        if (GetItemStatus("CAMERA") == 0)
+                        if (GetItemStatus("CAMERA") == ORIGIN)
                         {
                             GotItemProcedure("CAMERA", true);
                             return;
@@ -1966,7 +1966,7 @@ public class GameController : MonoBehaviour
                                 // wasted; it only turns CUPWATER back into an empty CUP.
                                 if (hotItemName == "SEED")
                                 {
-                                    SetItemStatus("SEED", 8, true);
+                                    SetItemStatus("SEED", DISPOSED, true);
                                     treeGrow++;
                                     sceneChangeSound.Play();
                                     SetScene();
@@ -1975,8 +1975,8 @@ public class GameController : MonoBehaviour
                                 }
                                 else if (hotItemName == "CUPWATER")
                                 {
-                                    SetItemStatus("CUPWATER", 8, true);
-                                    SetItemStatus("CUP", 1, true);
+                                    SetItemStatus("CUPWATER", DISPOSED, true);
+                                    SetItemStatus("CUP", OWNED, true);
                                     waterSound.Play();
                                     SetScene();
                                     SaveData();
@@ -1988,8 +1988,8 @@ public class GameController : MonoBehaviour
                                 // it 3 (see the turn buttons).
                                 if (hotItemName == "CUPWATER")
                                 {
-                                    SetItemStatus("CUPWATER", 8, true);
-                                    SetItemStatus("CUP", 1, true);
+                                    SetItemStatus("CUPWATER", DISPOSED, true);
+                                    SetItemStatus("CUP", OWNED, true);
                                     treeGrow++;
                                     waterSound.Play();
                                     SetScene();
@@ -2001,7 +2001,7 @@ public class GameController : MonoBehaviour
                                 // treeGrow 3: taking the triangle sets 4. Unlike the other
                                 // branches this one does not return, so the search sound and
                                 // redraw at the end of CheckAction still run.
-                                if (CheckTouchPos(potBarrelPos) && GetItemStatus("TRI") == 0)
+                                if (CheckTouchPos(potBarrelPos) && GetItemStatus("TRI") == ORIGIN)
                                 {
                                     GotItemProcedure("TRI", true);
                                     treeGrow++;
@@ -2040,7 +2040,7 @@ public class GameController : MonoBehaviour
                 {
                     if (CheckTouchPos(allPos))
                     {
-                        if (GetItemStatus("REDKEY") == 0)
+                        if (GetItemStatus("REDKEY") == ORIGIN)
                         {
                             GotItemProcedure("REDKEY", true);
                             return;
@@ -2051,7 +2051,7 @@ public class GameController : MonoBehaviour
                 {
                     if (CheckTouchPos(allPos))
                     {
-                        if (GetItemStatus("ORANGEKEY") == 0)
+                        if (GetItemStatus("ORANGEKEY") == ORIGIN)
                         {
                             GotItemProcedure("ORANGEKEY", true);
                             return;
@@ -2062,14 +2062,14 @@ public class GameController : MonoBehaviour
                 {
                     if (CheckTouchPos(allPos))
                     {
-                        if (chairBroken && GetItemStatus("WOODS") == 0)
+                        if (chairBroken && GetItemStatus("WOODS") == ORIGIN)
                         {
                             // Mirrors the fallen-pillar pickup: if the pillars are already owned,
                             // the chair wood merges with them.
-                            if (GetItemStatus("PILLARS") == 1)
+                            if (GetItemStatus("PILLARS") == OWNED)
                             {
-                                SetItemStatus("PILLARS", 8, true);
-                                SetItemStatus("WOODS", 8, true);
+                                SetItemStatus("PILLARS", DISPOSED, true);
+                                SetItemStatus("WOODS", DISPOSED, true);
                                 GotItemProcedure("WOODS_PILLARS", true);
                                 return;
                             }
@@ -2095,7 +2095,7 @@ public class GameController : MonoBehaviour
                 {
                     if (CheckTouchPos(centerPos))
                     {
-                        if (GetItemStatus("SEED") == 0)
+                        if (GetItemStatus("SEED") == ORIGIN)
                         {
                             GotItemProcedure("SEED", true);
                             return;
@@ -2114,7 +2114,7 @@ public class GameController : MonoBehaviour
                         }
                         else
                         {
-                            if (GetItemStatus("CUP") == 0)
+                            if (GetItemStatus("CUP") == ORIGIN)
                             {
                                 GotItemProcedure("CUP", true);
                                 return;
@@ -2125,7 +2125,7 @@ public class GameController : MonoBehaviour
                     {
                         if (fallingCup)
                         {
-                            if (GetItemStatus("CIR") == 0)
+                            if (GetItemStatus("CIR") == ORIGIN)
                             {
                                 GotItemProcedure("CIR", true);
                                 return;
@@ -2153,7 +2153,7 @@ public class GameController : MonoBehaviour
                 {
                     if (CheckTouchPos(drawerOpenPos))
                     {
-                        if (GetItemStatus("SQU") == 0)
+                        if (GetItemStatus("SQU") == ORIGIN)
                         {
                             GotItemProcedure("SQU", true);
                             return;
@@ -2164,7 +2164,7 @@ public class GameController : MonoBehaviour
                 {
                     if (CheckTouchPos(drawerOpenPos))
                     {
-                        if (GetItemStatus("STICK") == 0)
+                        if (GetItemStatus("STICK") == ORIGIN)
                         {
                             GotItemProcedure("STICK", true);
                             return;
@@ -2175,7 +2175,7 @@ public class GameController : MonoBehaviour
                 {
                     if (CheckTouchPos(drawerOpenPos))
                     {
-                        if (GetItemStatus("HEAD") == 0)
+                        if (GetItemStatus("HEAD") == ORIGIN)
                         {
                             GotItemProcedure("HEAD", true);
                             return;
@@ -2371,7 +2371,7 @@ public class GameController : MonoBehaviour
                     {
                         // A drawer opens only while its item is still in it. After that, tapping
                         // it does nothing.
-                        if (GetItemStatus("SQU") == 0)
+                        if (GetItemStatus("SQU") == ORIGIN)
                         {
                             // Pushed before the target is chosen, so going back from the lock or
                             // the drawer returns to the cabinet.
@@ -2391,7 +2391,7 @@ public class GameController : MonoBehaviour
                     }
                     else if (CheckTouchPos(drawer2Pos))
                     {
-                        if (GetItemStatus("STICK") == 0)
+                        if (GetItemStatus("STICK") == ORIGIN)
                         {
                             StockScene();
                             if (drawer2Lock)
@@ -2409,7 +2409,7 @@ public class GameController : MonoBehaviour
                     }
                     else if (CheckTouchPos(drawer3Pos))
                     {
-                        if (GetItemStatus("HEAD") == 0)
+                        if (GetItemStatus("HEAD") == ORIGIN)
                         {
                             StockScene();
                             if (drawer3Lock)
@@ -2678,13 +2678,13 @@ public class GameController : MonoBehaviour
         // The key just used is disposed: if the orange key is already spent, the one in hand must
         // be the red key. This relies on the door only accepting ORANGEKEY at stage 0 and REDKEY
         // at stage 3.
-        if (GetItemStatus("ORANGEKEY") == 8)
+        if (GetItemStatus("ORANGEKEY") == DISPOSED)
         {
-            SetItemStatus("REDKEY", 8, true);
+            SetItemStatus("REDKEY", DISPOSED, true);
         }
         else
         {
-            SetItemStatus("ORANGEKEY", 8, true);
+            SetItemStatus("ORANGEKEY", DISPOSED, true);
         }
 
         SetScene();
@@ -2884,7 +2884,7 @@ public class GameController : MonoBehaviour
         currentItemName = str;
         hotItemName = "BLANK";
         itemMode = true;
-        SetItemStatus(str, 1, true);
+        SetItemStatus(str, OWNED, true);
     }
 
     /// <summary>
@@ -2997,7 +2997,7 @@ public class GameController : MonoBehaviour
         }
         // Status values: 0 = in the room, 1 = owned, 2–7 = placed, 8 = used up (see
         // ORIGIN…DISPOSED).
-        return 0;
+        return ORIGIN;
     }
     //ナビ一括操作
     private void ChangeDirectionButton()
@@ -3283,9 +3283,9 @@ public class GameController : MonoBehaviour
         ClearOwnItems();
         for (int i = 0; i < item.Length; i++)
         {
-            // Only status 1 counts as owned. Used or placed items leave the bar. Items fill
+            // Only OWNED items count. Used or placed items leave the bar. Items fill
             // ownItem in item-database order, not in pickup order.
-            if (item[i].itemStatus == 1)
+            if (item[i].itemStatus == OWNED)
             {
                 // If more items are owned than ownItem has slots, the extras are dropped without
                 // notice.
@@ -3456,7 +3456,7 @@ public class GameController : MonoBehaviour
                 else
                 {
 
-                    if (GetItemStatus("SEED") == 0)
+                    if (GetItemStatus("SEED") == ORIGIN)
                     {
                         tipsNum = 10;
                     }
@@ -3466,7 +3466,7 @@ public class GameController : MonoBehaviour
                     }
                     else
                     {
-                        if (GetItemStatus("CIR") == 0 || GetItemStatus("TRI") == 0 || GetItemStatus("SQU") == 0)
+                        if (GetItemStatus("CIR") == ORIGIN || GetItemStatus("TRI") == ORIGIN || GetItemStatus("SQU") == ORIGIN)
                         {
                             tipsNum = 10;
                         }
@@ -3480,11 +3480,11 @@ public class GameController : MonoBehaviour
                             {
                                 tipsNum = 11;
                             }
-                            else if (GetItemStatus("WOODS_PILLARS") == 0 || GetItemStatus("NAIL") == 0)
+                            else if (GetItemStatus("WOODS_PILLARS") == ORIGIN || GetItemStatus("NAIL") == ORIGIN)
                             {
                                 tipsNum = 10;
                             }
-                            else if (GetItemStatus("LADDER") == 0)
+                            else if (GetItemStatus("LADDER") == ORIGIN)
                             {
                                 tipsNum = 6;
                             }
@@ -3494,7 +3494,7 @@ public class GameController : MonoBehaviour
                                 {
                                     tipsNum = 8;
                                 }
-                                else if (GetItemStatus("ORANGEKEY") == 0)
+                                else if (GetItemStatus("ORANGEKEY") == ORIGIN)
                                 {
                                     tipsNum = 10;
                                 }
