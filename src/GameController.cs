@@ -2720,9 +2720,9 @@ public class GameController : MonoBehaviour
     /// Flashes an image on overlay 11, the top layer, and then redraws the whole scene, which
     /// removes it.
     /// </summary>
-    private IEnumerator MomentAnime(string SceneName, float tm)
+    private IEnumerator MomentAnime(string imgName, float tm)
     {
-        SetSceneImage(SceneName, 11);
+        SetSceneImage(imgName, 11);
         yield return new WaitForSeconds(tm);
         SetScene();
     }
@@ -2828,8 +2828,7 @@ public class GameController : MonoBehaviour
 
     private void SetSceneImage(string imgName, int i)
     {
-        Sprite sprite;
-        sprite = Resources.Load<Sprite>(imgName);
+        Sprite sprite = Resources.Load<Sprite>(imgName);
         switch (i)
         {
             case 0:
@@ -2895,8 +2894,8 @@ public class GameController : MonoBehaviour
     {
         for (int i = 0; i < item.Length; i++)
         {
-            // ToString on a string returns the same value. The match is exact and case-sensitive.
-            if (item[i].itemName == itemName.ToString())
+            // The match is exact and case-sensitive.
+            if (item[i].itemName == itemName)
             {
                 item[i].itemStatus = val;
                 if (clearSelect)
@@ -2913,7 +2912,7 @@ public class GameController : MonoBehaviour
         SaveData();
     }
 
-    private IEnumerator FadeIn(float intervalTime, float excecuteTime, bool shortCut)
+    private IEnumerator FadeIn(float intervalTime, float executeTime, bool shortCut)
     {
         disabledUI = true;
 
@@ -2922,8 +2921,7 @@ public class GameController : MonoBehaviour
         if (entryFlag)
         {
             entryFlag = false;
-            string str = "ETC/" + "WHITE";
-            fadingSprite.sprite = Resources.Load<Sprite>(str);
+            fadingSprite.sprite = Resources.Load<Sprite>("ETC/WHITE");
         }
         else if (fadeFlag)
         {
@@ -2935,12 +2933,12 @@ public class GameController : MonoBehaviour
         // The short fade hands input back halfway through, without waiting for it to finish.
         if (shortCut)
         {
-            StartCoroutine(ShortCuts(excecuteTime));
+            StartCoroutine(ShortCuts(executeTime));
         }
 
         // With fadetime equal to executeTime, alpha falls from 1 to 0 over that many seconds,
         // after intervalTime seconds of full white.
-        time = fadetime = excecuteTime;
+        time = fadetime = executeTime;
 
         fadingAlpha = 1;
         fadingSprite.material.color = new Color(1, 1, 1, fadingAlpha);
@@ -2962,9 +2960,9 @@ public class GameController : MonoBehaviour
     /// <summary>
     /// For example, a 0.5 s fade restores input after 0.25 s.
     /// </summary>
-    private IEnumerator ShortCuts(float excecuteTime)
+    private IEnumerator ShortCuts(float executeTime)
     {
-        yield return new WaitForSeconds(excecuteTime / 2);
+        yield return new WaitForSeconds(executeTime / 2);
         disabledUI = false;
     }
 
@@ -3757,16 +3755,11 @@ public class GameController : MonoBehaviour
     {
         for (int i = 0; i <= 10; i++)
         {
-            string str = "PHOTO1_" + i;
-            photo1[i] = PlayerPrefs.GetString(str, "BLANK");
-            str = "PHOTO2_" + i;
-            photo2[i] = PlayerPrefs.GetString(str, "BLANK");
-            str = "PHOTO3_" + i;
-            photo3[i] = PlayerPrefs.GetString(str, "BLANK");
-            str = "PHOTO4_" + i;
-            photo4[i] = PlayerPrefs.GetString(str, "BLANK");
-            str = "PHOTO5_" + i;
-            photo5[i] = PlayerPrefs.GetString(str, "BLANK");
+            photo1[i] = PlayerPrefs.GetString("PHOTO1_" + i, "BLANK");
+            photo2[i] = PlayerPrefs.GetString("PHOTO2_" + i, "BLANK");
+            photo3[i] = PlayerPrefs.GetString("PHOTO3_" + i, "BLANK");
+            photo4[i] = PlayerPrefs.GetString("PHOTO4_" + i, "BLANK");
+            photo5[i] = PlayerPrefs.GetString("PHOTO5_" + i, "BLANK");
         }
     }
 
@@ -3774,16 +3767,11 @@ public class GameController : MonoBehaviour
     {
         for (int i = 0; i <= 10; i++)
         {
-            string str = "PHOTO1_" + i;
-            PlayerPrefs.SetString(str, photo1[i]);
-            str = "PHOTO2_" + i;
-            PlayerPrefs.SetString(str, photo2[i]);
-            str = "PHOTO3_" + i;
-            PlayerPrefs.SetString(str, photo3[i]);
-            str = "PHOTO4_" + i;
-            PlayerPrefs.SetString(str, photo4[i]);
-            str = "PHOTO5_" + i;
-            PlayerPrefs.SetString(str, photo5[i]);
+            PlayerPrefs.SetString("PHOTO1_" + i, photo1[i]);
+            PlayerPrefs.SetString("PHOTO2_" + i, photo2[i]);
+            PlayerPrefs.SetString("PHOTO3_" + i, photo3[i]);
+            PlayerPrefs.SetString("PHOTO4_" + i, photo4[i]);
+            PlayerPrefs.SetString("PHOTO5_" + i, photo5[i]);
         }
     }
 
