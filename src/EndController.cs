@@ -310,6 +310,6 @@ public class EndController : MonoBehaviour
     private void SetPos()
     {
         // 画面選択ボタン
-        allPos = new TouchPoint(0, 400f, 720f, 1150f);
+        allPos = new TouchPoint(0, 400f, refWidth, 1150f);
     }
 }

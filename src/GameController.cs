@@ -3806,9 +3806,9 @@ public class GameController : MonoBehaviour
         cameraShotPos = new TouchPoint(0, 400, refWidth, 1150);
         centerPos = new TouchPoint(270, 490, 450, 820);
         chairNPos = new TouchPoint(80, 400, 270, 700);
-        chairEPos = new TouchPoint(250, 470, 420, refWidth);
+        chairEPos = new TouchPoint(250, 470, 420, 720);
         chairSPos = new TouchPoint(430, 490, 550, 730);
-        chairWPos = new TouchPoint(130, 490, 280, refWidth);
+        chairWPos = new TouchPoint(130, 490, 280, 720);
         frameLeftPos = new TouchPoint(120, 710, 340, 960);
         frameRightPos = new TouchPoint(380, 710, 600, 960);
         floorPos = new TouchPoint(180, 480, 280, 580);
@@ -3830,7 +3830,7 @@ public class GameController : MonoBehaviour
         underDeskPos = new TouchPoint(150, 400, 380, 500);
         birdRPos = new TouchPoint(110, 1060, 610, 1150);
         chairPos = new TouchPoint(50, 420, 220, 700);
-        chair2Pos= new TouchPoint(510, 420, 670, refWidth);
+        chair2Pos= new TouchPoint(510, 420, 670, 720);
         potPos = new TouchPoint(140, 500, 270, 620);
         boxPos = new TouchPoint(530, 680, 640, 800);
         // The three shape slots sit side by side, each 110 units wide.
